@@ -116,7 +116,7 @@ namespace BayernFlora.Wartung
                         {
                             int NameID = 0;
                             // NameID is the numeric tail of NameURI. If the tail is not an
-                            // integer, the row keeps OK true and an empty AnalysisResult.
+                            // integer, the row is unticked.
                             if (int.TryParse(R["NameURI"].ToString().Replace("http://tnt.diversityworkbench.de/TaxonNames_Plants/", ""), out NameID))
                             {
                                 // Values starting with 'H' map to 'I', and all others are cut to
@@ -137,7 +137,7 @@ namespace BayernFlora.Wartung
                                     Status = Connection.ExecuteScalar(
                                         "SELECT TOP 1 CASE WHEN AnalysisValue LIKE 'H%' THEN 'I' ELSE SUBSTRING([AnalysisValue], 1, 1) END AS AnalysisValue " +
                                         "FROM [TNT.DIVERSITYWORKBENCH.DE,5432].[DiversityTaxonNames_Plants].[dbo].[TaxonNameListAnalysis] A, [TNT.DIVERSITYWORKBENCH.DE,5432].[DiversityTaxonNames_Plants].[dbo].[TaxonSynonymy] S " +
-                                        "WHERE A.AnalysisID = 2 AND A.ProjectID = 1129 AND S.ProjetID = 1128 AND S.NameID = A.NameID AND S.SynNameID = " + NameID.ToString()
+                                        "WHERE A.AnalysisID = 2 AND A.ProjectID = 1129 AND S.ProjectID = 1128 AND S.NameID = A.NameID AND S.SynNameID = " + NameID.ToString()
                                         );
                                     if (Status.Length > 0)
                                     {
@@ -157,6 +157,7 @@ namespace BayernFlora.Wartung
                                     R[0] = false;
                                 }
                             }
+                            else R[0] = false;
                         }
                     }
                     this.dataGridViewStatus.DataSource = this._DtStatus;
