@@ -74,14 +74,14 @@ static class StandIn
     static void Send(Stream s, byte[] data)
     {
         byte packet = 1;
-        for (int offset = 0; offset < data.Length || offset == 0;)
+        for (int offset = 0; ;)
         {
             int n = Math.Min(4088, data.Length - offset);
             bool last = offset + n == data.Length;
             s.Write([4, (byte)(last ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, packet++, 0]);
             s.Write(data, offset, n);
             offset += n;
-            if (last) break;
+            if (last) return;
         }
     }
 
