@@ -171,7 +171,7 @@ namespace BayernFlora.Wartung
             // buttonSperreEintragen
             // 
             this.buttonSperreEintragen.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.buttonSperreEintragen.Image = ((System.Drawing.Image)(BayernFlora.Properties.Resources.Stop3));
+            this.buttonSperreEintragen.Image = global::BayernFlora.Properties.Resources.Stop3;
             this.buttonSperreEintragen.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.buttonSperreEintragen.Location = new System.Drawing.Point(3, 425);
             this.buttonSperreEintragen.Name = "buttonSperreEintragen";
